@@ -14,5 +14,14 @@ namespace Plugin.App.Models
         public DeliveryCancelCauseDto CancelCause { get; }
         public double Height { get; }
         public string Comment { get; }
+
+        public EntityPluginViewEvent(T entity, OrderViewState state, DeliveryCancelCauseDto cancelCause, double height, string comment)
+        {
+            Entity = entity;
+            State = state;
+            CancelCause = cancelCause;
+            Height = height;
+            Comment = comment;
+        }
     }
 }

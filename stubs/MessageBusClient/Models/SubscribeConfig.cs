@@ -1,0 +1,10 @@
+// Stand-in for the bus client library (MessageBusClient, not published): where a subscription listens.
+namespace MessageBusClient.Models
+{
+    public class SubscribeConfig
+    {
+        public ExchangeDeclareConfig Exchange { get; set; }
+        public string Queue { get; set; }
+        public bool AutoDelete { get; set; }
+    }
+}
