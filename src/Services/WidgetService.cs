@@ -112,14 +112,14 @@ namespace Plugin.App.Services
             // Every status is pushed to subscribers, even when the widget state does not change.
             RxPluginEventHelper.ViewIsOrderChanged.OnNext(isActivated);
             
-            // The widget is shown only on a change from inactive to active; a repeated activation
-            // falls through to the close branch.
+            // The widget is shown only on a change from inactive to active and closed only on a
+            // deactivation; a repeated activation leaves it open.
             if (isActivated && !IsActivated)
             {
                 _viewService.ShowWidget();
                 IsActivated = isActivated;
             }
-            else 
+            else if (!isActivated)
             {
                 // Windows belong to the UI thread, so the lookup and close run through the
                 // dispatcher; with no running Application nothing is closed and IsActivated is not
@@ -150,7 +150,7 @@ namespace Plugin.App.Services
       
 
         /// <summary>
-        /// The finalizer also calls Dispose, so Stop may publish again after an explicit Dispose.
+        /// Stops the service when it was never disposed; Dispose takes it off the finalizer queue.
         /// </summary>
         ~WidgetService()
         {
@@ -161,6 +161,7 @@ namespace Plugin.App.Services
         {
             Stop();
             _disposable?.Dispose();
+            GC.SuppressFinalize(this);
         }
     }
 }
