@@ -1,13 +1,17 @@
 using System;
 using System.Collections.Concurrent;
 using System.IO;
+using System.Linq;
 using System.Threading;
+using LazyCache;
 using MessageBusClient;
 using MessageBusClient.Enums;
 using MessageBusClient.Models;
 using Newtonsoft.Json.Linq;
 using Plugin.App.Models;
 using Plugin.App.Models.MQModel;
+using Plugin.App.Services;
+using Plugin.Sdk.Services;
 using Resto.Front.Api;
 using Xunit;
 
@@ -59,11 +63,7 @@ namespace Plugin.App.Tests
             File.WriteAllText(path, "{\"MinutesToChangeStatus\": 3}");
             StartAndDispose(() =>
             {
-                _bus.Publish(p =>
-                {
-                    p.Exchange = _exchange;
-                    p.RouteKey = "configuration";
-                }, new Configuration { IsEnableSoundNotification = true });
+                PublishSoundOn();
                 for (var i = 0; i < 100 && !File.ReadAllText(path).Contains("IsEnableSoundNotification"); i++)
                     Thread.Sleep(100);
             });
@@ -72,6 +72,31 @@ namespace Plugin.App.Tests
             Assert.True((bool)stored["IsEnableSoundNotification"]);
             Assert.Equal(3, (int)stored["MinutesToChangeStatus"]);
             Assert.Equal(new PluginConfiguration().StepTimeTransferDelivery, (int)stored["StepTimeTransferDelivery"]);
+        }
+
+        [Fact]
+        public void ConfigurationReachesEveryTerminal()
+        {
+            var paths = new[] { Path.GetTempFileName(), Path.GetTempFileName() };
+            Array.ForEach(paths, File.Delete);
+            var services = paths.Select(path => new WidgetService(null, new OperationService { TerminalId = Guid.NewGuid(), OrganizationId = _host.OrganizationId },
+                new ViewService(), new CachingService(), _bus, new BaseConfigurationService<PluginConfiguration>(path))).ToList();
+            services.ForEach(s => s.Start());
+            PublishSoundOn();
+            for (var i = 0; i < 100 && !paths.All(File.Exists); i++)
+                Thread.Sleep(100);
+            services.ForEach(s => s.Dispose());
+
+            Assert.All(paths, path => Assert.True(File.Exists(path)));
+        }
+
+        private void PublishSoundOn()
+        {
+            _bus.Publish(p =>
+            {
+                p.Exchange = _exchange;
+                p.RouteKey = "configuration";
+            }, new Configuration { IsEnableSoundNotification = true });
         }
 
         private void StartAndDispose(Action whileRunning)

@@ -54,7 +54,7 @@ namespace Plugin.App.Services
             _terminal.IsStarted = true;
             // Status messages arrive on two queues, one for this terminal and one for its whole
             // organization, and both go to the same handler.
-            _client.Subscribe<Models.MQModel.Status>(sp =>
+            _disposable.Add(_client.Subscribe<Models.MQModel.Status>(sp =>
                 {
                     sp.Exchange = _exchange;
                     sp.Queue = $"status.terminal.{_terminal.Id}";
@@ -62,23 +62,27 @@ namespace Plugin.App.Services
                     // piles up while the terminal is offline.
                     sp.AutoDelete = true;
                 }, 
-                StatusHandler);
+                StatusHandler));
             
-            _client.Subscribe<Models.MQModel.Status>(sp =>
+            _disposable.Add(_client.Subscribe<Models.MQModel.Status>(sp =>
                 {
                     sp.Exchange = _exchange;
-                    sp.Queue = $"status.organization.{_terminal.Organization.Id}";
+                    // Each terminal has its own queue on the organization's key, so every terminal of
+                    // the organization gets its status.
+                    sp.Queue = $"status.organization.{_terminal.Organization.Id}.{_terminal.Id}";
+                    sp.RouteKey = $"status.organization.{_terminal.Organization.Id}";
                     sp.AutoDelete = true;
                 }, 
-                StatusHandler);
+                StatusHandler));
             
-            _client.Subscribe<Models.MQModel.Configuration>(sp =>
+            _disposable.Add(_client.Subscribe<Models.MQModel.Configuration>(sp =>
                 {
                     sp.Exchange = _exchange;
-                    sp.Queue = "configuration";
+                    sp.Queue = $"configuration.{_terminal.Id}";
+                    sp.RouteKey = "configuration";
                     sp.AutoDelete = true;
                 }, 
-                ConfigurationHandler);
+                ConfigurationHandler));
             
             // Registration is published after the subscriptions are set up, so a reply to it has
             // queues to land in.

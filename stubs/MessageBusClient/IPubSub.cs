@@ -6,7 +6,7 @@ namespace MessageBusClient
 {
     public interface IPubSub
     {
-        void Subscribe<T>(Action<SubscribeConfig> configure, Action<IMessage<T>> handler);
+        IDisposable Subscribe<T>(Action<SubscribeConfig> configure, Action<IMessage<T>> handler);
         void Publish<T>(Action<PublishConfig> configure, T message);
     }
 }

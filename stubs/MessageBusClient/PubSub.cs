@@ -1,6 +1,7 @@
 // Stand-in for the bus client library (MessageBusClient, not published): real messaging through
 // RabbitMQ.Client, with JSON bodies.
 using System;
+using System.Reactive.Disposables;
 using System.Text;
 using MessageBusClient.Models;
 using Newtonsoft.Json;
@@ -20,17 +21,18 @@ namespace MessageBusClient
             _channel = _connection.CreateModel();
         }
 
-        public void Subscribe<T>(Action<SubscribeConfig> configure, Action<IMessage<T>> handler)
+        public IDisposable Subscribe<T>(Action<SubscribeConfig> configure, Action<IMessage<T>> handler)
         {
             var config = new SubscribeConfig();
             configure(config);
             Declare(config.Exchange);
             _channel.QueueDeclare(config.Queue, false, false, config.AutoDelete, null);
-            _channel.QueueBind(config.Queue, config.Exchange.Name, config.Queue);
+            _channel.QueueBind(config.Queue, config.Exchange.Name, config.RouteKey ?? config.Queue);
             var consumer = new EventingBasicConsumer(_channel);
             consumer.Received += (sender, args) =>
                 handler(new Message<T>(JsonConvert.DeserializeObject<T>(Encoding.UTF8.GetString(args.Body.ToArray()))));
-            _channel.BasicConsume(config.Queue, true, consumer);
+            var consumerTag = _channel.BasicConsume(config.Queue, true, consumer);
+            return Disposable.Create(() => _channel.BasicCancel(consumerTag));
         }
 
         public void Publish<T>(Action<PublishConfig> configure, T message)

@@ -5,6 +5,8 @@ namespace MessageBusClient.Models
     {
         public ExchangeDeclareConfig Exchange { get; set; }
         public string Queue { get; set; }
+        // The key the queue is bound with; where it is unset, the queue's name.
+        public string RouteKey { get; set; }
         public bool AutoDelete { get; set; }
     }
 }
